@@ -77,8 +77,8 @@ public class Suspansiyon : MonoBehaviour {
 		MevcutYukseklik = PlayerPrefs.GetInt("SuspansiyonDegeri");
 		
 		// The level stays within 0..3. The saved value changes at once, while the body catches up
-		// over the following frames.
-		if(MevcutYukseklik < 3)
+		// over the following frames; a tap while the body still moves is ignored.
+		if(MevcutYukseklik < 3 && !Yukari && !Asagi)
 		{
 			
 			Yukari = true;
@@ -95,7 +95,7 @@ public class Suspansiyon : MonoBehaviour {
 		
 		MevcutYukseklik = PlayerPrefs.GetInt("SuspansiyonDegeri");
 		
-		if(MevcutYukseklik > 0)
+		if(MevcutYukseklik > 0 && !Yukari && !Asagi)
 		{
 			
 			Asagi = true;

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class arabakontrol : MonoBehaviour {
 	
-	public GameObject[] arac = new GameObject[8];
+	public GameObject[] arac = new GameObject[10];
 
 	// Use this for initialization
 	void Start () 

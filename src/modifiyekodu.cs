@@ -20,7 +20,7 @@ public class modifiyekodu : MonoBehaviour {
 	public int skor2;
 	public int topskor;
 	public int[] fiyat;
-	public GameObject[] arac = new GameObject[6];
+	public GameObject[] arac = new GameObject[7];
 	public GUITexture[] kilit2;
 	public GameObject[] kilit3;
 	public GUIStyle sekil2;

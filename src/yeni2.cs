@@ -18,7 +18,7 @@ public class yeni2 : MonoBehaviour {
 	public int skor2;
 	public int topskor;
 	public int[] fiyat;
-	public GameObject[] arac = new GameObject[9];
+	public GameObject[] arac = new GameObject[10];
 	public GUITexture[] kilit2;
 	public GameObject[] kilit3;
 	public GUIStyle sekil2;

@@ -172,6 +172,12 @@ public class JobTests
 		Step("modification");
 		Assert.True(Shown(Step("AsagiIndir"), "chassis"));
 		Assert.Equal(0, PlayerPrefs.GetInt("SuspansiyonDegeri"));
+		// A second tap while the body still moves changes neither the level nor the body.
+		Suspansiyon suspansiyon = Engine.objects.First(o => o.name == "suspansiyon").GetComponent<Suspansiyon>();
+		suspansiyon.YukarıKaldir();
+		suspansiyon.YukarıKaldir();
+		Assert.True(Shown(Step(""), "chassis y=0.1"));
+		Assert.Equal(1, PlayerPrefs.GetInt("SuspansiyonDegeri"));
 		string screen = "";
 		for (int i = 0; i < 4; i++)
 			screen = Step("YukarıKaldir");
