@@ -10,11 +10,11 @@ public class fiyat : MonoBehaviour {
 
 	void OnGUI () 
 	{
-		// Shows yeni2's price only while that car's bare-index flag is 0. asd is in thousands, so
-		// 15 displays as "15,000$".
+		// Shows yeni2's price only while that car's bare-index flag is 0. secilenfiyat is in
+		// thousands, so 15 displays as "15,000$".
 		if (PlayerPrefs.GetInt(yeni2.secim.ToString()) == 0) 
 		{
-			guiText.text = yeni2.asd.ToString() + ",000" + "$";
+			guiText.text = yeni2.secilenfiyat.ToString() + ",000" + "$";
 		} 
 		else 
 		{

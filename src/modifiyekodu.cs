@@ -24,7 +24,7 @@ public class modifiyekodu : MonoBehaviour {
 	public GUITexture[] kilit2;
 	public GameObject[] kilit3;
 	public GUIStyle sekil2;
-    public static int asd;
+    public static int secilenfiyat;
 	public GUIText puan;
 	public GameObject spoilersatınalma;
 	public GameObject modifiyebar;
@@ -65,7 +65,7 @@ public class modifiyekodu : MonoBehaviour {
 		ilerisahne.color = renk;
 
         puan.text = topskor.ToString ()+ "$";
-		asd = fiyat[secim];
+		secilenfiyat = fiyat[secim];
 		
 
 		// Unlock flags are keyed by mod_araba_adi followed by the index digits, so they stay apart

@@ -22,7 +22,7 @@ public class yeni2 : MonoBehaviour {
 	public GUITexture[] kilit2;
 	public GameObject[] kilit3;
 	public GUIStyle sekil2;
-    public static int asd;
+    public static int secilenfiyat;
 	public GUIText puan;
 	public GUITexture Loading;
 
@@ -59,7 +59,7 @@ public class yeni2 : MonoBehaviour {
 		// neighbours.
 		arac [secim].SetActive(true);
 		puan.text = topskor.ToString ()+ "$";
-        asd = fiyat[secim];
+        secilenfiyat = fiyat[secim];
 		
 
 		// Unlock flags are keyed by the bare index string, such as "3". fiyat.cs reads the same
