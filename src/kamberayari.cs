@@ -45,30 +45,30 @@ public class kamberayari : MonoBehaviour {
 	/// The value is saved before the wheels change. Only z of eulerAngles is written, and x and y
 	/// are kept.
 	/// </summary>
-	public void slider_changed(float newValues)
+	public void slider_changed(float newValue)
 	{
-		PlayerPrefs.SetFloat("currentrotation",newValues);
+		PlayerPrefs.SetFloat("currentrotation",newValue);
 		
 		Vector3 updatedRotation = RR.transform.eulerAngles;
 		
-		updatedRotation.z = newValues;
+		updatedRotation.z = newValue;
 		RR.transform.eulerAngles = updatedRotation;
 		
 		Vector3 updatedRotation2 = RL.transform.eulerAngles;
 		
-		updatedRotation2.z = -newValues;
+		updatedRotation2.z = -newValue;
 		RL.transform.eulerAngles = updatedRotation2;
 		
 		
 		Vector3 updatedRotation3 = FR.transform.eulerAngles;
 		
-		updatedRotation3.z = newValues;
+		updatedRotation3.z = newValue;
 		FR.transform.eulerAngles = updatedRotation3;
 		
 		
 		Vector3 updatedRotation4 = FL.transform.eulerAngles;
 		
-		updatedRotation4.z = -newValues;
+		updatedRotation4.z = -newValue;
 		FL.transform.eulerAngles = updatedRotation4;
 		
 		
