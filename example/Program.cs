@@ -1,4 +1,4 @@
-// The start: plays the engine's part for the game's scripts, and no more. It builds each scene as the
+// Plays the engine's part for the game's scripts, and no more. It builds each scene as the
 // editor's scene would hold it, runs frames through the engine stand-in, and reads standard input a line
 // at a time: a touch on a GUI element, a UI button or slider with its value, a scene to open by name, or
 // an empty line. After each line a second of game time passes and it prints what the screen shows.

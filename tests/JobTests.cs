@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Each job of ../shared/JOBS.md through the scenes that the example builds, from a new run in the garage.
+// Each job of the game through the scenes that the example builds, from a new run in the garage.
 public class JobTests
 {
 	readonly StringWriter output = new StringWriter();
@@ -23,7 +23,7 @@ public class JobTests
 	int Count(string report) => output.ToString().Split(report).Length - 1;
 
 	[Fact]
-	public void J1_GarageShowsOneCarAndHoldsAtTheEnds()
+	public void GarageShowsOneCarAndHoldsAtTheEnds()
 	{
 		Assert.True(Shown(Step("geri"), "araba0"));
 		Assert.Equal(0, Count("sound: click"));
@@ -38,7 +38,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J2_LockedCarShowsItsLockAndPriceOwnedCarNeither()
+	public void LockedCarShowsItsLockAndPriceOwnedCarNeither()
 	{
 		string screen = Step("");
 		Assert.True(!Shown(screen, "kilit") && Shown(screen, "fiyat \"\""));
@@ -49,7 +49,7 @@ public class JobTests
 	[Theory]
 	[InlineData(5000, true)]
 	[InlineData(4999, false)]
-	public void J3_BuyingNeedsTheWholePrice(int balance, bool bought)
+	public void BuyingNeedsTheWholePrice(int balance, bool bought)
 	{
 		PlayerPrefs.SetInt("topskor", balance);
 		Step("ileri");
@@ -64,7 +64,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J4_GoingOnShowsOneAdvertAndLoadsTheRaceThreeSecondsLater()
+	public void GoingOnShowsOneAdvertAndLoadsTheRaceThreeSecondsLater()
 	{
 		PlayerPrefs.SetInt("topskor", 5000);
 		Step("ileri");
@@ -98,7 +98,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J5_ScoreIsAddedIntoTheBalanceOnceAndShown()
+	public void ScoreIsAddedIntoTheBalanceOnceAndShown()
 	{
 		PlayerPrefs.SetInt("skor", 700);
 		Assert.True(Shown(Step("race"), "puan \"700$\""));
@@ -111,7 +111,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J6_RaceShowsTheChosenCar()
+	public void RaceShowsTheChosenCar()
 	{
 		PlayerPrefs.SetInt("secim", 3);
 		string screen = Step("race");
@@ -119,7 +119,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J7_ModificationGarageBuysBrowsesAndGoesOn()
+	public void ModificationGarageBuysBrowsesAndGoesOn()
 	{
 		string screen = Step("modification");
 		Assert.True(Shown(screen, "lada") && !Shown(screen, "kilit") && Shown(screen, "spoiler"));
@@ -139,7 +139,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J8_RaceShowsTheModifiedCar()
+	public void RaceShowsTheModifiedCar()
 	{
 		PlayerPrefs.SetInt("modifiyesecim", 2);
 		string screen = Step("race");
@@ -147,7 +147,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J9_PaintPanelOpensAndBackClosesIt()
+	public void PaintPanelOpensAndBackClosesIt()
 	{
 		Step("modification");
 		Step("renkackapa");
@@ -158,7 +158,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J10_SuspensionMovesTheBodyAndTheRaceStartsAtTheSavedLevel()
+	public void SuspensionMovesTheBodyAndTheRaceStartsAtTheSavedLevel()
 	{
 		Step("modification");
 		Assert.True(Shown(Step("YukarıKaldir"), "chassis y=0.1"));
@@ -186,7 +186,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J11_RideHeightIsSavedAndRestored()
+	public void RideHeightIsSavedAndRestored()
 	{
 		Step("modification");
 		Assert.True(Shown(Step("Aracslider 1.5"), "car y=1.5"));
@@ -196,7 +196,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J12_CamberTiltsTheSidesApartAndIsRestored()
+	public void CamberTiltsTheSidesApartAndIsRestored()
 	{
 		Step("modification");
 		Step("kamberslider 5");

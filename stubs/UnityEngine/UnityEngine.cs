@@ -1,5 +1,5 @@
 // Stands in for the Unity engine, which these machines lack: only the members that the game's scripts
-// call, each doing its plain work, and what the start needs to play the engine's part (Engine: the
+// call, each doing its plain work, and what the example needs to play the engine's part (Engine: the
 // scene's objects, frames, touches and the levels it builds). Written from the scripts' calls, not from
 // the engine's source. Nothing is drawn; sounds and logs are reported on standard output.
 using System;
@@ -198,7 +198,7 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// The engine's part: the objects of the scene now loaded, the scenes the start registers under their
+	/// The engine's part: the objects of the scene now loaded, the scenes the example registers under their
 	/// build index, and one frame as the engine runs it.
 	/// </summary>
 	public static class Engine
